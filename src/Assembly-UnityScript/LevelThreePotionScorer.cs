@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class LevelThreePotionScorer : MonoBehaviour
+{
+    public int speed;
+    
+    public LevelThreePotionScorer()
+    {
+        speed = -5;
+    }
+    
+    public virtual void Start()
+    {
+        Component component = gameObject.GetComponent("Rigidbody2D");
+        int num = speed;
+        object property = UnityRuntimeServices.GetProperty(component, "velocity");
+        RuntimeServices.SetProperty(property, "x", num);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property)});
+    }
+    
+    public virtual void OnBecameInvisible()
+    {
+        Destroy(gameObject);
+    }
+    
+    public virtual void OnTriggerEnter2D(Collider2D obj)
+    {
+        string tag = obj.gameObject.tag;
+        print("Collision Happened");
+        if (tag == "3potion")
+        {
+            GameObject gameObject = GameObject.Find("3player");
+            Component component = gameObject.GetComponent("3playerscript");
+            UnityRuntimeServices.Invoke(component, "incScore", new object[0], typeof(MonoBehaviour));
+            Destroy(obj.gameObject);
+            Destroy(this.gameObject);
+        }
+        string name = obj.gameObject.name;
+        if (name == "3player")
+        {
+            GameObject gameObject2 = GameObject.Find("3player");
+            Component component2 = gameObject2.GetComponent("3playerscript");
+            UnityRuntimeServices.Invoke(component2, "incLives", new object[0], typeof(MonoBehaviour));
+        }
+    }
+}

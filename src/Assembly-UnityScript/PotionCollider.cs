@@ -1,0 +1,39 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class PotionCollider : MonoBehaviour
+{
+    public int speed;
+    
+    public PotionCollider()
+    {
+        speed = -5;
+    }
+    
+    public virtual void Start()
+    {
+        Component component = gameObject.GetComponent("Rigidbody2D");
+        int num = speed;
+        object property = UnityRuntimeServices.GetProperty(component, "velocity");
+        RuntimeServices.SetProperty(property, "x", num);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property)});
+    }
+    
+    public virtual void OnBecameInvisible()
+    {
+        Destroy(gameObject);
+    }
+    
+    public virtual void OnTriggerEnter2D(Collider2D obj)
+    {
+        string tag = obj.gameObject.tag;
+        if (tag == "potion")
+        {
+            Destroy(obj.gameObject);
+            Destroy(gameObject);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PowerCollectible : UnityEngine.MonoBehaviour
+{
+    public PowerCollectible()
+	{
+	}
+
+	public virtual void OnBecameInvisible()
+	{
+		UnityEngine.Object.Destroy(gameObject);
+	}
+
+	public virtual void OnTriggerEnter2D(object obj)
+	{
+		if (((UnityEngine.Component)obj).gameObject.name == "4player")
+		{
+			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("4player");
+			UnityEngine.Component component = gameObject.GetComponent("4playerscript");
+			((PlayerController2)component).incPower();
+		}
+	}
+}
