@@ -16,7 +16,7 @@ public class PowerCollectible : UnityEngine.MonoBehaviour
 	{
 		if (((UnityEngine.Component)obj).gameObject.name == "4player")
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(this.gameObject);
 			UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("4player");
 			UnityEngine.Component component = gameObject.GetComponent("4playerscript");
 			((PlayerController2)component).incPower();
