@@ -34,7 +34,7 @@ public class LevelOnePotionScorer : MonoBehaviour
         if (tag == "1potion")
         {
             GameObject gameObject = GameObject.Find("player");
-            Component component = gameObject.GetComponent("1playerScript");
+            Component component = gameObject.GetComponent("PlayerController");
             UnityRuntimeServices.Invoke(component, "incScore", new object[0], typeof(MonoBehaviour));
             Destroy(obj.gameObject);
             Destroy(this.gameObject);
@@ -43,7 +43,7 @@ public class LevelOnePotionScorer : MonoBehaviour
         if (name == "player")
         {
             GameObject gameObject2 = GameObject.Find("player");
-            Component component2 = gameObject2.GetComponent("1playerScript");
+            Component component2 = gameObject2.GetComponent("PlayerController");
             UnityRuntimeServices.Invoke(component2, "incLives", new object[0], typeof(MonoBehaviour));
         }
     }

@@ -23,7 +23,7 @@ public class LevelThreePlayerPowerTrigger : MonoBehaviour
         {
             Destroy(gameObject);
             GameObject player = GameObject.Find("3player");
-            Component component = player.GetComponent("3playerscript");
+            Component component = player.GetComponent("LevelFourPlayerController");
             UnityRuntimeServices.Invoke(component, "incPower", new object[0], typeof(MonoBehaviour));
         }
     }

@@ -34,7 +34,7 @@ public class LevelThreePotionScorer : MonoBehaviour
         if (tag == "3potion")
         {
             GameObject gameObject = GameObject.Find("3player");
-            Component component = gameObject.GetComponent("3playerscript");
+            Component component = gameObject.GetComponent("LevelFourPlayerController");
             UnityRuntimeServices.Invoke(component, "incScore", new object[0], typeof(MonoBehaviour));
             Destroy(obj.gameObject);
             Destroy(this.gameObject);
@@ -43,7 +43,7 @@ public class LevelThreePotionScorer : MonoBehaviour
         if (name == "3player")
         {
             GameObject gameObject2 = GameObject.Find("3player");
-            Component component2 = gameObject2.GetComponent("3playerscript");
+            Component component2 = gameObject2.GetComponent("LevelFourPlayerController");
             UnityRuntimeServices.Invoke(component2, "incLives", new object[0], typeof(MonoBehaviour));
         }
     }

@@ -23,7 +23,7 @@ public class LevelTwoPlayerPowerTrigger : MonoBehaviour
         {
             Destroy(gameObject);
             GameObject player = GameObject.Find("2player");
-            Component component = player.GetComponent("2playerscript");
+            Component component = player.GetComponent("LevelThreePlayerController");
             UnityRuntimeServices.Invoke(component, "incPower", new object[0], typeof(MonoBehaviour));
         }
     }

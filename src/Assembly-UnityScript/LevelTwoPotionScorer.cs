@@ -34,7 +34,7 @@ public class LevelTwoPotionScorer : MonoBehaviour
         if (tag == "2potion")
         {
             GameObject gameObject = GameObject.Find("2player");
-            Component component = gameObject.GetComponent("2playerscript");
+            Component component = gameObject.GetComponent("LevelThreePlayerController");
             UnityRuntimeServices.Invoke(component, "incScore", new object[0], typeof(MonoBehaviour));
             Destroy(obj.gameObject);
             Destroy(this.gameObject);
@@ -43,7 +43,7 @@ public class LevelTwoPotionScorer : MonoBehaviour
         if (name == "2player")
         {
             GameObject gameObject2 = GameObject.Find("2player");
-            Component component2 = gameObject2.GetComponent("2playerscript");
+            Component component2 = gameObject2.GetComponent("LevelThreePlayerController");
             UnityRuntimeServices.Invoke(component2, "incLives", new object[0], typeof(MonoBehaviour));
         }
     }

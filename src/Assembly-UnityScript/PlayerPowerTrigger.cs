@@ -23,7 +23,7 @@ public class PlayerPowerTrigger : MonoBehaviour
         {
             Destroy(gameObject);
             GameObject player = GameObject.Find("player");
-            Component component = player.GetComponent("1playerScript");
+            Component component = player.GetComponent("PlayerController");
             UnityRuntimeServices.Invoke(component, "incPower", new object[0], typeof(MonoBehaviour));
         }
     }

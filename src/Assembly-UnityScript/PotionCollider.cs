@@ -30,7 +30,7 @@ public class PotionCollider : MonoBehaviour
     public virtual void OnTriggerEnter2D(Collider2D obj)
     {
         string tag = obj.gameObject.tag;
-        if (tag == "potion")
+        if (tag == "1potion")
         {
             Destroy(obj.gameObject);
             Destroy(gameObject);

@@ -18,7 +18,7 @@ public class PowerCollectible : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 			UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("4player");
-			UnityEngine.Component component = gameObject.GetComponent("4playerscript");
+			UnityEngine.Component component = gameObject.GetComponent("PlayerController2");
 			((PlayerController2)component).incPower();
 		}
 	}

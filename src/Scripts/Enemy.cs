@@ -30,7 +30,7 @@ public class EnemyMover : UnityEngine.MonoBehaviour
 		if (tag == "4potion")
 		{
 			UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("4player");
-			UnityEngine.Component component = gameObject.GetComponent("4playerscript");
+			UnityEngine.Component component = gameObject.GetComponent("PlayerController2");
 			((PlayerController2)component).incScore();
 			UnityEngine.Object.Destroy(obj.gameObject);
 			UnityEngine.Object.Destroy(this.gameObject);
@@ -38,7 +38,7 @@ public class EnemyMover : UnityEngine.MonoBehaviour
 		if (obj.gameObject.name == "4player")
 		{
 			UnityEngine.GameObject gameObject2 = UnityEngine.GameObject.Find("4player");
-			UnityEngine.Component component2 = gameObject2.GetComponent("4playerscript");
+			UnityEngine.Component component2 = gameObject2.GetComponent("PlayerController2");
 			((PlayerController2)component2).incLives();
 		}
 	}
