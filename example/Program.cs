@@ -72,21 +72,25 @@ public static class Host
         ((animalSpawnScript)Spawner("AnimalSpawner", typeof(animalSpawnScript))).animal = Prefab("Animal", level.pickup);
     }
 
+    // A prefab: an object with a body and a collider, kept out of the scene.
     static GameObject Prefab(string name, Type script)
     {
-        var prefab = new GameObject(name);
-        foreach (Type type in new[] { typeof(Rigidbody2D), typeof(Collider2D), script })
-            prefab.AddComponent(type);
-        return prefab;
+        return Make(name, typeof(Rigidbody2D), typeof(Collider2D), script);
     }
 
     static GameObject Add(string name, float x, params Type[] types)
     {
-        var obj = new GameObject(name);
+        GameObject obj = Make(name, types);
         obj.transform.position.x = x;
+        GameObject.scene.Add(obj);
+        return obj;
+    }
+
+    static GameObject Make(string name, params Type[] types)
+    {
+        var obj = new GameObject(name);
         foreach (Type type in types)
             obj.AddComponent(type);
-        GameObject.scene.Add(obj);
         return obj;
     }
 
