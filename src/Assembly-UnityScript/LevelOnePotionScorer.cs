@@ -33,8 +33,8 @@ public class LevelOnePotionScorer : MonoBehaviour
         print("Collision Happened");
         if (tag == "1potion")
         {
-            GameObject gameObject = GameObject.Find("player");
-            Component component = gameObject.GetComponent("PlayerController");
+            GameObject player = GameObject.Find("player");
+            Component component = player.GetComponent("PlayerController");
             UnityRuntimeServices.Invoke(component, "incScore", new object[0], typeof(MonoBehaviour));
             Destroy(obj.gameObject);
             Destroy(this.gameObject);
@@ -42,9 +42,9 @@ public class LevelOnePotionScorer : MonoBehaviour
         string name = obj.gameObject.name;
         if (name == "player")
         {
-            GameObject gameObject2 = GameObject.Find("player");
-            Component component2 = gameObject2.GetComponent("PlayerController");
-            UnityRuntimeServices.Invoke(component2, "incLives", new object[0], typeof(MonoBehaviour));
+            GameObject player = GameObject.Find("player");
+            Component component = player.GetComponent("PlayerController");
+            UnityRuntimeServices.Invoke(component, "incLives", new object[0], typeof(MonoBehaviour));
         }
     }
 }

@@ -33,8 +33,8 @@ public class LevelThreePotionScorer : MonoBehaviour
         print("Collision Happened");
         if (tag == "3potion")
         {
-            GameObject gameObject = GameObject.Find("3player");
-            Component component = gameObject.GetComponent("LevelFourPlayerController");
+            GameObject player = GameObject.Find("3player");
+            Component component = player.GetComponent("LevelFourPlayerController");
             UnityRuntimeServices.Invoke(component, "incScore", new object[0], typeof(MonoBehaviour));
             Destroy(obj.gameObject);
             Destroy(this.gameObject);
@@ -42,9 +42,9 @@ public class LevelThreePotionScorer : MonoBehaviour
         string name = obj.gameObject.name;
         if (name == "3player")
         {
-            GameObject gameObject2 = GameObject.Find("3player");
-            Component component2 = gameObject2.GetComponent("LevelFourPlayerController");
-            UnityRuntimeServices.Invoke(component2, "incLives", new object[0], typeof(MonoBehaviour));
+            GameObject player = GameObject.Find("3player");
+            Component component = player.GetComponent("LevelFourPlayerController");
+            UnityRuntimeServices.Invoke(component, "incLives", new object[0], typeof(MonoBehaviour));
         }
     }
 }

@@ -33,8 +33,8 @@ public class LevelTwoPotionScorer : MonoBehaviour
         print("Collision Happened");
         if (tag == "2potion")
         {
-            GameObject gameObject = GameObject.Find("2player");
-            Component component = gameObject.GetComponent("LevelThreePlayerController");
+            GameObject player = GameObject.Find("2player");
+            Component component = player.GetComponent("LevelThreePlayerController");
             UnityRuntimeServices.Invoke(component, "incScore", new object[0], typeof(MonoBehaviour));
             Destroy(obj.gameObject);
             Destroy(this.gameObject);
@@ -42,9 +42,9 @@ public class LevelTwoPotionScorer : MonoBehaviour
         string name = obj.gameObject.name;
         if (name == "2player")
         {
-            GameObject gameObject2 = GameObject.Find("2player");
-            Component component2 = gameObject2.GetComponent("LevelThreePlayerController");
-            UnityRuntimeServices.Invoke(component2, "incLives", new object[0], typeof(MonoBehaviour));
+            GameObject player = GameObject.Find("2player");
+            Component component = player.GetComponent("LevelThreePlayerController");
+            UnityRuntimeServices.Invoke(component, "incLives", new object[0], typeof(MonoBehaviour));
         }
     }
 }

@@ -17,8 +17,8 @@ public class PowerCollectible : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Component)obj).gameObject.name == "4player")
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
-			UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("4player");
-			UnityEngine.Component component = gameObject.GetComponent("PlayerController2");
+			UnityEngine.GameObject player = UnityEngine.GameObject.Find("4player");
+			UnityEngine.Component component = player.GetComponent("PlayerController2");
 			((PlayerController2)component).incPower();
 		}
 	}

@@ -29,17 +29,17 @@ public class EnemyMover : UnityEngine.MonoBehaviour
 		print("Collision Happened");
 		if (tag == "4potion")
 		{
-			UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("4player");
-			UnityEngine.Component component = gameObject.GetComponent("PlayerController2");
+			UnityEngine.GameObject player = UnityEngine.GameObject.Find("4player");
+			UnityEngine.Component component = player.GetComponent("PlayerController2");
 			((PlayerController2)component).incScore();
 			UnityEngine.Object.Destroy(obj.gameObject);
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
 		if (obj.gameObject.name == "4player")
 		{
-			UnityEngine.GameObject gameObject2 = UnityEngine.GameObject.Find("4player");
-			UnityEngine.Component component2 = gameObject2.GetComponent("PlayerController2");
-			((PlayerController2)component2).incLives();
+			UnityEngine.GameObject player = UnityEngine.GameObject.Find("4player");
+			UnityEngine.Component component = player.GetComponent("PlayerController2");
+			((PlayerController2)component).incLives();
 		}
 	}
 }
