@@ -72,45 +72,38 @@ public class LevelFourPlayerController : MonoBehaviour
         Component component = gameObject.GetComponent("Rigidbody2D");
         if (Input.GetKey("right"))
         {
-            int num = 5;
             object property = UnityRuntimeServices.GetProperty(component, "velocity");
-            RuntimeServices.SetProperty(property, "x", num);
+            RuntimeServices.SetProperty(property, "x", 5);
             UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property)});
-            int num2 = 0;
             Quaternion rotation = transform.rotation;
-            rotation.y = (float) num2;
+            rotation.y = 0;
             transform.rotation = rotation;
         }
         else if (Input.GetKey("left"))
         {
-            int num3 = -5;
             object property2 = UnityRuntimeServices.GetProperty(component, "velocity");
-            RuntimeServices.SetProperty(property2, "x", num3);
+            RuntimeServices.SetProperty(property2, "x", -5);
             UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property2)});
-            int num4 = 180;
             Quaternion rotation2 = transform.rotation;
-            rotation2.y = (float) num4;
+            rotation2.y = 180;
             transform.rotation = rotation2;
         }
         else
         {
-            int num5 = 0;
             object property3 = UnityRuntimeServices.GetProperty(component, "velocity");
-            RuntimeServices.SetProperty(property3, "x", num5);
+            RuntimeServices.SetProperty(property3, "x", 0);
             UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property3)});
         }
         if (Input.GetKey("up"))
         {
-            int num6 = 15;
             object property4 = UnityRuntimeServices.GetProperty(component, "velocity");
-            RuntimeServices.SetProperty(property4, "y", num6);
+            RuntimeServices.SetProperty(property4, "y", 15);
             UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property4)});
         }
         else
         {
-            int num7 = 0;
             object property5 = UnityRuntimeServices.GetProperty(component, "velocity");
-            RuntimeServices.SetProperty(property5, "y", num7);
+            RuntimeServices.SetProperty(property5, "y", 0);
             UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property5)});
         }
         if (power >= 5 && Input.GetKeyDown("space"))

@@ -16,9 +16,8 @@ public class LevelFourPotionCollider : MonoBehaviour
     public virtual void Start()
     {
         Component component = gameObject.GetComponent("Rigidbody2D");
-        int speed = this.speed;
         object property = UnityRuntimeServices.GetProperty(component, "velocity");
-        RuntimeServices.SetProperty(property, "x", speed);
+        RuntimeServices.SetProperty(property, "x", this.speed);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property)});
     }
     

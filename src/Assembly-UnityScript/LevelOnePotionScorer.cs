@@ -16,7 +16,6 @@ public class LevelOnePotionScorer : MonoBehaviour
     public virtual void Start()
     {
         Component component = gameObject.GetComponent("Rigidbody2D");
-        int speed = this.speed;
         object property = UnityRuntimeServices.GetProperty(component, "velocity");
         RuntimeServices.SetProperty(property, "x", speed);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property)});

@@ -16,9 +16,8 @@ public class LevelTwoPotionCollider : MonoBehaviour
     public virtual void Start()
     {
         Component component = gameObject.GetComponent("Rigidbody2D");
-        int num = speed;
         object property = UnityRuntimeServices.GetProperty(component, "velocity");
-        RuntimeServices.SetProperty(property, "x", num);
+        RuntimeServices.SetProperty(property, "x", speed);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property)});
     }
     
