@@ -20,10 +20,10 @@ public class evilSpawnScript : UnityEngine.MonoBehaviour
 	public virtual void addEnemy()
 	{
 		UnityEngine.Component component = GetComponent("Renderer");
-		float x = transform.position.x - (component as UnityEngine.Renderer).bounds.size.x / 2;
-		float x2 = transform.position.x + (component as UnityEngine.Renderer).bounds.size.x / 2;
-		float num = UnityEngine.Random.Range(x, x2);
-		UnityEngine.Vector2 position = new Vector2(num, transform.position.y);
-		UnityEngine.Object.Instantiate<GameObject>(enemy, (Vector3)position, Quaternion.identity);
+		float left = transform.position.x - (component as UnityEngine.Renderer).bounds.size.x / 2;
+		float right = transform.position.x + (component as UnityEngine.Renderer).bounds.size.x / 2;
+		float x = UnityEngine.Random.Range(left, right);
+		UnityEngine.Vector2 position = new Vector2(x, transform.position.y);
+		UnityEngine.Object.Instantiate<GameObject>(enemy, position, Quaternion.identity);
 	}
 }
