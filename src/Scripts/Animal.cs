@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class PowerCollectible : UnityEngine.MonoBehaviour
 {
-    public PowerCollectible()
+	public PowerCollectible()
 	{
 	}
 
