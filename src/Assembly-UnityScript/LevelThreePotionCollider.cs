@@ -17,7 +17,7 @@ public class LevelThreePotionCollider : MonoBehaviour
     {
         Component component = gameObject.GetComponent("Rigidbody2D");
         object property = UnityRuntimeServices.GetProperty(component, "velocity");
-        RuntimeServices.SetProperty(property, "x", this.speed);
+        RuntimeServices.SetProperty(property, "x", speed);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(component, "velocity", property)});
     }
     
